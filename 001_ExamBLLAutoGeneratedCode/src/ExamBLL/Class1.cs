@@ -1,0 +1,6 @@
+namespace ExamBLL
+{
+    public class Class1
+    {
+    }
+}
