@@ -23,7 +23,7 @@ namespace ExamDAL
             get
             {
                 //数据库的路径
-                String dbpath = "E:\\downCode\\ExamOnline\\DB_obriren\\ExamOnline.mdb";
+                String dbpath = Environment.GetEnvironmentVariable("EXAM_DB") ?? "E:\\downCode\\ExamOnline\\DB_obriren\\ExamOnline.mdb";
 
                 //连接参数的字符串
                 String connstr = "Provider=Microsoft.Jet.OleDb.4.0;Data source=" + dbpath;

@@ -1,0 +1,20 @@
+-- The ExamOnline database: the tables ExamDAL reads and writes, and the rows no job can add.
+-- INTEGER columns come back as int, BIT (Yes/No) columns as bool, TEXT as string.
+CREATE TABLE Department (DepartmentID INTEGER PRIMARY KEY AUTOINCREMENT, DepartmentName TEXT);
+CREATE TABLE Role (RoleID INTEGER PRIMARY KEY AUTOINCREMENT, RoleName TEXT);
+CREATE TABLE [User] (ID INTEGER PRIMARY KEY AUTOINCREMENT, UID TEXT, DeparmentID INTEGER, Name TEXT, PassWord TEXT, Sex BIT, Address TEXT, Phone TEXT, Email TEXT, Role INTEGER);
+CREATE TABLE Course (CourseID INTEGER PRIMARY KEY AUTOINCREMENT, DepartmentID INTEGER, CourseName TEXT);
+CREATE TABLE SingleProblem (SingleProblemID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, Title TEXT, AnswerA TEXT, AnswerB TEXT, AnswerC TEXT, AnswerD TEXT, Answer TEXT);
+CREATE TABLE MultiProblem (MultiProblemID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, Title TEXT, AnswerA TEXT, AnswerB TEXT, AnswerC TEXT, AnswerD TEXT, Answer TEXT);
+CREATE TABLE JudgeProblem (JudgeProblemID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, Title TEXT, Answer BIT);
+CREATE TABLE FillBlankProblem (FillBlankProblemID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, FrontTitle TEXT, BackTitle TEXT, Answer TEXT);
+CREATE TABLE Jianda (JiandaID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, Title TEXT, Answer TEXT);
+CREATE TABLE Paper (PaperID INTEGER PRIMARY KEY AUTOINCREMENT, CourseID INTEGER, PaperName TEXT, LimitTime INTEGER, PaperState BIT);
+CREATE TABLE PaperDetail (PaperDetailID INTEGER PRIMARY KEY AUTOINCREMENT, PaperID INTEGER, Type TEXT, TitleID INTEGER, Mark INTEGER);
+CREATE TABLE Score (ScoreID INTEGER PRIMARY KEY AUTOINCREMENT, UID TEXT, PaperID INTEGER, FrontScore INTEGER, BackScore INTEGER, TotleScore INTEGER, RightRate TEXT, ExamTime TEXT);
+CREATE TABLE Answer (AnswerID INTEGER PRIMARY KEY AUTOINCREMENT, UID TEXT, PaperID INTEGER, ScoreID INTEGER, Question TEXT, Answer TEXT, Mark INTEGER);
+
+INSERT INTO Role (RoleID, RoleName) VALUES (1, '管理员');
+INSERT INTO Role (RoleID, RoleName) VALUES (2, '学生');
+INSERT INTO Role (RoleID, RoleName) VALUES (3, '教师');
+INSERT INTO Department (DepartmentID, DepartmentName) VALUES (1, '计算机学院');
