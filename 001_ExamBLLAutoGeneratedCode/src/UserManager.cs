@@ -69,7 +69,14 @@ namespace ExamBLL.Auto_Generated_Code
 
         public static void ModifyUser(int UID, string UPassWord, string UserName, bool USex, string UAddress, string UPhone, string UEmail)
         {
-   
+            User user = UserServices.GetUserById(UID);
+            user.UPassWord = UPassWord;
+            user.UserName = UserName;
+            user.USex = USex;
+            user.UAddress = UAddress;
+            user.UPhone = UPhone;
+            user.UEmail = UEmail;
+            UserServices.UpdateUser(user);
         }
 
         public static User GetUserById(int userId)

@@ -81,5 +81,17 @@ namespace ExamTests
             Assert.Equal(new object[] { user.UID, 3, "Li Ming", true },
                 new object[] { stored.UID, stored.URole.RoleID, stored.UserName, stored.USex });
         }
+
+        [Fact]
+        public void ModifyUser_changes_the_details_and_keeps_login_id_department_and_role()
+        {
+            User user = Database.NewUser(2, "pw");
+            UserManager.ModifyUser(user.ID, "new pw", "Zhang Wei", true, "Street 9", "123", "z@example.org");
+
+            User stored = UserManager.GetUserById(user.ID);
+            Assert.Equal(new object[] { "new pw", "Zhang Wei", true, "Street 9", "123", "z@example.org", user.UID, 1, 2 },
+                new object[] { stored.UPassWord, stored.UserName, stored.USex, stored.UAddress, stored.UPhone, stored.UEmail,
+                    stored.UID, stored.UDepartment.DepartmentID, stored.URole.RoleID });
+        }
     }
 }
