@@ -49,6 +49,36 @@ namespace ExamTests
             return CourseManager.GetCourseByString(course.CName);
         }
 
+        internal static readonly string[] TypeLabels = { "单选题", "多选题", "判断题", "填空题", "简答题" };
+
+        // One question of each kind, titled title + its type label.
+        internal static void AddOneOfEach(Course course, string title)
+        {
+            SingleProblem single = new SingleProblem();
+            single.SCourse = course;
+            single.STitle = title + TypeLabels[0];
+            SingleProblemManager.AddSingleProblem(single);
+            MultiProblem multi = new MultiProblem();
+            multi.MCourse = course;
+            multi.MTitle = title + TypeLabels[1];
+            MultiProblemManager.AddMultiProblem(multi);
+            JudgeProblem judge = new JudgeProblem();
+            judge.JCourse = course;
+            judge.JTitle = title + TypeLabels[2];
+            JudgeProblemManager.AddJudgeProblem(judge);
+            FillBlankProblem fill = new FillBlankProblem();
+            fill.FCourse = course;
+            fill.FfrontTitle = title + TypeLabels[3];
+            fill.FBackTitle = "";
+            fill.Fanswer = "";
+            FillBlankProblemManager.AddFillBlankProblem(fill);
+            Jianda jianda = new Jianda();
+            jianda.JCourse = course;
+            jianda.JTitle = title + TypeLabels[4];
+            jianda.Janswer = "";
+            JiandaManager.AddJiandaProblem(jianda);
+        }
+
         internal static Paper NewPaper(Course course, bool inUse)
         {
             Paper paper = new Paper();
