@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using ExamBLL.Auto_Generated_Code;
 using ExamDAL;
 using ExamModel.Auto_Generated_Code;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 // DBHelp keeps one static connection, so all tests share one database and run one at a time.
@@ -21,6 +22,26 @@ namespace ExamTests
             File.Delete(path);
             Environment.SetEnvironmentVariable("EXAM_DB", path);
             DBHelp.ExecuteCommand(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ExamOnline.sql")));
+        }
+
+        // Whether another connection can take the whole file, which it cannot while a reader is left open.
+        internal static bool Unlocked()
+        {
+            using (SqliteConnection other = new SqliteConnection("Data Source=" + Environment.GetEnvironmentVariable("EXAM_DB") + ";Pooling=False;Default Timeout=1"))
+            using (SqliteCommand command = other.CreateCommand())
+            {
+                other.Open();
+                command.CommandText = "BEGIN EXCLUSIVE; COMMIT;";
+                try
+                {
+                    command.ExecuteNonQuery();
+                    return true;
+                }
+                catch (SqliteException)
+                {
+                    return false;
+                }
+            }
         }
 
         internal static string Unique(string prefix)
@@ -69,13 +90,10 @@ namespace ExamTests
             FillBlankProblem fill = new FillBlankProblem();
             fill.FCourse = course;
             fill.FfrontTitle = title + TypeLabels[3];
-            fill.FBackTitle = "";
-            fill.Fanswer = "";
             FillBlankProblemManager.AddFillBlankProblem(fill);
             Jianda jianda = new Jianda();
             jianda.JCourse = course;
             jianda.JTitle = title + TypeLabels[4];
-            jianda.Janswer = "";
             JiandaManager.AddJiandaProblem(jianda);
         }
 

@@ -19,6 +19,7 @@ namespace ExamTests
             int[][] all = draw("5", course.CID.ToString()).ToArray();
             Assert.Equal(3, all.Select(q => q[0]).Distinct().Count());
             Assert.All(all, q => Assert.Equal(course.CID, q[1]));
+            Assert.Empty(draw("2", Database.NewCourse().CID.ToString()));
         }
 
         [Fact]

@@ -41,10 +41,13 @@ namespace ExamTests
             Paper paper = Database.NewPaper(Database.NewCourse(), true);
             Score score = AddScore(student, paper);
 
+            Assert.True(Database.Unlocked());
             Score stored = ScoreManager.GetScoreById(score.ScoreID);
+            Assert.True(Database.Unlocked());
             Assert.Equal(new object[] { student.ID, paper.PaperId, 30, 0, 30, "60%", "2026-12-14 09:00" },
                 new object[] { stored.UID.ID, stored.PaperID.PaperId, stored.FrontScore, stored.BackScore, stored.TotleScore, stored.RightRate, stored.ExamTime });
             Assert.Equal(score.ScoreID, ScoreManager.GetScoreByuid(student.UID).ScoreID);
+            Assert.True(Database.Unlocked());
             Assert.Single(ScoreManager.GetAllScore(), s => s.ScoreID == score.ScoreID && s.UID.ID == student.ID);
             Assert.Single(ScoreManager.QueryScore().Tables[0].Rows.Cast<DataRow>(), r => (int)r["ScoreID"] == score.ScoreID);
 
@@ -61,14 +64,14 @@ namespace ExamTests
         }
 
         [Fact]
-        public void Score_lookups_without_a_match_give_null_and_an_unknown_paper_name_throws()
+        public void Score_lookups_without_a_match_give_null_even_for_an_unknown_paper_name()
         {
             User student = Database.NewUser(2, "pw");
             Paper paper = Database.NewPaper(Database.NewCourse(), true);
             Assert.Null(ScoreManager.GetScoreById(-1));
             Assert.Null(ScoreManager.GetScoreByuid(student.UID));
             Assert.Null(ScoreManager.GetScoreByUidPapername(student.UID, paper.PaperName));
-            Assert.Throws<NullReferenceException>(() => ScoreManager.GetScoreByUidPapername(student.UID, Database.Unique("none")));
+            Assert.Null(ScoreManager.GetScoreByUidPapername(student.UID, Database.Unique("none")));
         }
 
         [Fact]

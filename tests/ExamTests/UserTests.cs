@@ -1,4 +1,7 @@
+using System;
+using System.Data.OleDb;
 using ExamBLL.Auto_Generated_Code;
+using ExamDAL;
 using ExamModel.Auto_Generated_Code;
 using Xunit;
 
@@ -49,6 +52,35 @@ namespace ExamTests
             Assert.Equal(new object[] { "Wang Fang", "pw", true, "Road 1", "555", "w@example.org", 1, 3 },
                 new object[] { stored.UserName, stored.UPassWord, stored.USex, stored.UAddress, stored.UPhone, stored.UEmail,
                     stored.UDepartment.DepartmentID, stored.URole.RoleID });
+        }
+
+        [Fact]
+        public void Register_stores_missing_details_as_empty()
+        {
+            User user = new User();
+            user.UID = Database.Unique("u");
+            user.UAddress = null;
+            user.UPhone = null;
+            user.UEmail = null;
+            user.UDepartment = DepartmentManager.GetDepartmentById(1);
+            user.URole = RoleManager.GetRoleById(2);
+            Assert.True(UserManager.Register(user));
+
+            User stored = UserManager.GetUserByuserid(user.UID);
+            Assert.Equal(new[] { "", "", "" }, new[] { stored.UAddress, stored.UPhone, stored.UEmail });
+        }
+
+        [Fact]
+        public void A_user_row_with_an_empty_column_throws_and_leaves_no_reader_open()
+        {
+            string uid = Database.Unique("u");
+            DBHelp.ExecuteCommand("insert into [User] (UID, DeparmentID, Role) values (@UID, 1, 2)", new OleDbParameter("@UID", uid));
+            int id = (int)DBHelp.GetDataSet("select ID from [User] where UID=@UID", new OleDbParameter("@UID", uid)).Tables[0].Rows[0]["ID"];
+
+            Assert.Throws<InvalidCastException>(() => UserManager.GetUserById(id));
+            Assert.True(Database.Unlocked());
+            Assert.Throws<InvalidCastException>(() => UserManager.GetUserByuserid(uid));
+            Assert.True(Database.Unlocked());
         }
 
         [Fact]

@@ -25,10 +25,11 @@ namespace ExamDAL.Auto_Generated_Code
         {
             
             string sql = "select * from Course where CourseID=@id";
+            OleDbDataReader dr = null;
             try
             {
 
-                OleDbDataReader dr = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
+                dr = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
                 if (dr.Read())
                 {
                     Course course = new Course();
@@ -53,6 +54,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 System.Console.WriteLine(e.Message);
                 throw e ;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
 
 
@@ -103,10 +108,11 @@ namespace ExamDAL.Auto_Generated_Code
         public static Course GetCourseByString(string str)
         { 
             string sql = "select * from Course where CourseName=@courseName";
+            OleDbDataReader dr = null;
             try
             {
 
-                OleDbDataReader dr = DBHelp.GetReader(sql, new OleDbParameter("@courseName", str));
+                dr = DBHelp.GetReader(sql, new OleDbParameter("@courseName", str));
                 if (dr.Read())
                 {
                     Course course = new Course();
@@ -131,6 +137,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 System.Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
 
 

@@ -44,10 +44,11 @@ namespace ExamDAL.Auto_Generated_Code
 
             // Unlike the question services, errors here are logged and turned into null, so null
             // means either not found or failed.
+            OleDbDataReader reader = null;
             try
             {
                 //执行查询，并返回Reader
-                OleDbDataReader reader = DBHelp.GetReader(safeSql, parameters);
+                reader = DBHelp.GetReader(safeSql, parameters);
                 //如果能读到结果集
                 if (reader.Read())
                 {
@@ -72,6 +73,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 return null;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
 
         }

@@ -25,9 +25,9 @@ namespace ExamDAL.Auto_Generated_Code
                 // same order as the placeholders in the insert statement.
                 OleDbParameter[] parameter ={
                                             new OleDbParameter("@courseId",fillPro.FCourse.CID),
-                                            new OleDbParameter("@frontTitle",fillPro.FfrontTitle),
-                                            new OleDbParameter("@backTitle",fillPro.FBackTitle),
-                                            new OleDbParameter("@answer",fillPro.Fanswer),
+                                            new OleDbParameter("@frontTitle",fillPro.FfrontTitle ?? ""),
+                                            new OleDbParameter("@backTitle",fillPro.FBackTitle ?? ""),
+                                            new OleDbParameter("@answer",fillPro.Fanswer ?? ""),
                                             
                                         };
                 // Returns the affected row count, which is 1 when the insert succeeds.
@@ -49,7 +49,7 @@ namespace ExamDAL.Auto_Generated_Code
                 string safeSql = "update FillBlankProblem set CourseID=@courseId,FrontTitle=@frontTitle," +
                     "BackTitle=@backTitle,Answer=@answer where FillBlankProblemID=@id";
                 // Order must follow the set clause and then the where clause, with @id last. Null
-                // texts are stored as empty strings here, unlike in the add method.
+                // texts are stored as empty strings, as in the add method.
                 OleDbParameter[] parameter ={
                                             new OleDbParameter("@courseId",fillPro.FCourse.CID),
                                             new OleDbParameter("@frontTitle",fillPro.FfrontTitle ?? ""),
@@ -101,7 +101,8 @@ namespace ExamDAL.Auto_Generated_Code
         {
             IList<FillBlankProblem> fillBlankProblemList = new List<FillBlankProblem>();
             // ToIdList parses every comma separated item, so "3, 7" becomes "3,7". Only rows that
-            // also belong to the given course are returned.
+            // also belong to the given course are returned. No ids drawn gives an empty list.
+            if (values.Length == 0) return fillBlankProblemList;
             string sql = "select * from FillBlankProblem where FillBlankProblemID in (" + DBHelp.ToIdList(values) + ") and CourseID=@id";
             using (DataSet ds = DBHelp.GetDataSet(sql, new OleDbParameter("@id", int.Parse(id))))
             {
@@ -134,11 +135,12 @@ namespace ExamDAL.Auto_Generated_Code
         public static FillBlankProblem GetFillBlankproblemById(int fillId)
         {
             string safeSql = "select * from FillBlankProblem where FillBlankProblemID=" + fillId;
+            OleDbDataReader reader = null;
             try
             {
                 // The reader is closed before the course lookup, which runs another command on the
                 // same shared connection.
-                OleDbDataReader reader = DBHelp.GetReader(safeSql);
+                reader = DBHelp.GetReader(safeSql);
                 if (reader.Read())
                 {
                     FillBlankProblem fillBlankProblem = new FillBlankProblem();
@@ -162,6 +164,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
     }

@@ -23,8 +23,8 @@ namespace ExamDAL.Auto_Generated_Code
                 // insert.
                 OleDbParameter[] parameter ={
                                             new OleDbParameter("@courseId",jdPro.JCourse.CID),
-                                            new OleDbParameter("@Title",jdPro.JTitle),
-                                            new OleDbParameter("@answer",jdPro.Janswer),
+                                            new OleDbParameter("@Title",jdPro.JTitle ?? ""),
+                                            new OleDbParameter("@answer",jdPro.Janswer ?? ""),
                                             
                                         };
                 return DBHelp.ExecuteCommand(sql, parameter);
@@ -94,7 +94,8 @@ namespace ExamDAL.Auto_Generated_Code
         {
             IList<Jianda> judgeProblemList = new List<Jianda>();
             // Every item in values must parse as an int, or ToIdList throws. Rows outside the
-            // course are left out.
+            // course are left out. No ids drawn gives an empty list.
+            if (values.Length == 0) return judgeProblemList;
             string sql = "select * from Jianda where JiandaID in (" + DBHelp.ToIdList(values) + ") and CourseID=@id";
             using (DataSet ds = DBHelp.GetDataSet(sql, new OleDbParameter("@id", int.Parse(id))))
             {
@@ -124,10 +125,11 @@ namespace ExamDAL.Auto_Generated_Code
         public static Jianda GetJiandaproblemById(int jdId)
         {
             string safeSql = "select * from Jianda where JiandaID=" + jdId;
+            OleDbDataReader reader = null;
             try
             {
                 // The reader is closed before the course lookup runs on the same connection.
-                OleDbDataReader reader = DBHelp.GetReader(safeSql);
+                reader = DBHelp.GetReader(safeSql);
                 if (reader.Read())
                 {
                     Jianda jianda = new Jianda();
@@ -150,6 +152,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
     }

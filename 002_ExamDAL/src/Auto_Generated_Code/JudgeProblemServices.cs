@@ -95,8 +95,10 @@ namespace ExamDAL.Auto_Generated_Code
         {
             List<JudgeProblem> result = new List<JudgeProblem>();
             // Both inputs are re-rendered as integers before being concatenated. If values yields
-            // no ids, the list becomes "in ()", which the database rejects.
-            string sql = "select * from JudgeProblem where JudgeProblemID in (" + ToIntList(values) + ") and CourseID=" + ToIntLiteral(id);
+            // no ids, the list is empty, since "in ()" is rejected by the database.
+            string ids = ToIntList(values);
+            if (ids.Length == 0) return result;
+            string sql = "select * from JudgeProblem where JudgeProblemID in (" + ids + ") and CourseID=" + ToIntLiteral(id);
             using (DataSet ds = DBHelp.GetDataSet(sql))
             {
                 foreach (DataRow row in ds.Tables[0].Rows)
@@ -125,12 +127,13 @@ namespace ExamDAL.Auto_Generated_Code
         public static  JudgeProblem GetJudgeproblemById(int judId)
         {
             string sql = "select * from JudgeProblem where JudgeProblemID=" + judId;
+            OleDbDataReader reader = null;
             try
             {
                 // The reader is closed before the course lookup, so DBHelp is not asked for a
-                // second query while this reader is still open. An exception between opening and
-                // closing leaves it open.
-                OleDbDataReader reader = DBHelp.GetReader(sql);
+                // second query while this reader is still open. If a read throws before that, the
+                // finally block closes it.
+                reader = DBHelp.GetReader(sql);
                 if (reader.Read())
                 {
                     JudgeProblem jud = new JudgeProblem();
@@ -151,6 +154,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
 

@@ -95,7 +95,8 @@ namespace ExamDAL.Auto_Generated_Code
         public static IList<MultiProblem> GetMultiProblemByOleDb(string values, string id)
         {
             IList<MultiProblem> mulid = new List<MultiProblem>();
-
+            // No ids drawn gives an empty list, since "in ()" is rejected by the database.
+            if (values.Length == 0) return mulid;
             string sql = "select * from MultiProblem where MultiProblemID in (" + values + ") and CourseID="+int.Parse(id);
             
             using (DataSet ds = DBHelp.GetDataSet(sql))
@@ -121,10 +122,11 @@ namespace ExamDAL.Auto_Generated_Code
         public static MultiProblem GetMultiproblemById(int multiId)
         {
             string sql = "select * from MultiProblem where MultiProblemID=" + multiId ;
+            OleDbDataReader dr = null;
             try
             {
 
-                OleDbDataReader dr = DBHelp.GetReader(sql);
+                dr = DBHelp.GetReader(sql);
                 if (dr.Read())
                 {
                     MultiProblem multipro = new MultiProblem();
@@ -152,6 +154,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 System.Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
 
         }

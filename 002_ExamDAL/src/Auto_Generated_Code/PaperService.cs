@@ -63,9 +63,10 @@ namespace ExamDAL.Auto_Generated_Code
         public static Paper GetPaperById(int id)
         {
             string sql = "select * from Paper where PaperID=@id";
+            OleDbDataReader reader = null;
             try
             {
-                OleDbDataReader reader = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
+                reader = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
                 if (reader.Read())
                 {
                     Paper pap = new Paper();
@@ -88,6 +89,10 @@ namespace ExamDAL.Auto_Generated_Code
                 Console.WriteLine(e.Message);
                 throw e;
             }
+            finally
+            {
+                if (reader != null) reader.Dispose();
+            }
         }
 
 
@@ -98,9 +103,10 @@ namespace ExamDAL.Auto_Generated_Code
         public static Paper GetPaperByName(string Name)
         {
             string sql = "select * from Paper where PaperName=@Name";
+            OleDbDataReader reader = null;
             try
             {
-                OleDbDataReader reader = DBHelp.GetReader(sql, new OleDbParameter("@Name", Name));
+                reader = DBHelp.GetReader(sql, new OleDbParameter("@Name", Name));
                 if (reader.Read())
                 {
                     Paper pap = new Paper();
@@ -122,6 +128,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
 

@@ -19,9 +19,10 @@ namespace ExamDAL.Auto_Generated_Code
         public static Role GetRoleById(int id)
         {
             string sql = "select * from Role where RoleID=@id";
+            OleDbDataReader dr = null;
             try
             {
-                OleDbDataReader dr = DBHelp.GetReader(sql , new OleDbParameter("@id", id));
+                dr = DBHelp.GetReader(sql , new OleDbParameter("@id", id));
                 if (dr.Read())
                 {
                     Role role = new Role();
@@ -41,6 +42,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 System.Console.WriteLine(e.Message);
                 return null ;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
         }
         public static IList<Role> GetAllRole()

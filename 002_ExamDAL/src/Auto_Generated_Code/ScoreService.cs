@@ -77,22 +77,26 @@ namespace ExamDAL.Auto_Generated_Code
         public static Score GetScoreById(int id)
         {
             string sql = "select * from Score where ScoreID=@id";
+            OleDbDataReader reader = null;
             try
             {
-                OleDbDataReader reader = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
-                // Unlike the paper lookups, this reader is not closed on the found path before the
-                // nested user and paper queries run, and it is left open when the method returns.
+                reader = DBHelp.GetReader(sql, new OleDbParameter("@id", id));
+                // As in the paper lookups, the reader is closed before the nested user and paper
+                // queries run.
                 if (reader.Read())
                 {
                     Score sc = new Score();
                     sc.ScoreID = (int)reader["ScoreID"];
-                    sc.UID = UserServices.GetUserByuserId((string)reader["UID"]);
-                    sc.PaperID = PaperService.GetPaperById((int)reader["PaperID"]);
+                    string uidTemp = (string)reader["UID"];
+                    int paperIdTemp = (int)reader["PaperID"];
                     sc.FrontScore = (int)reader["FrontScore"];
                     sc.BackScore = (int)reader["BackScore"];
                     sc.TotleScore = (int)reader["TotleScore"];
                     sc.RightRate = (string)reader["RightRate"];
                     sc.ExamTime = (string)reader["ExamTime"];
+                    reader.Close();
+                    sc.UID = UserServices.GetUserByuserId(uidTemp);
+                    sc.PaperID = PaperService.GetPaperById(paperIdTemp);
                     return sc;
 
                 }
@@ -104,6 +108,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
 
@@ -162,22 +170,26 @@ namespace ExamDAL.Auto_Generated_Code
         public static Score GetScoreByuid(string uid)
         {
             string sql = "select * from Score where UID=@uid";
+            OleDbDataReader reader = null;
             try
             {
                 // A null uid becomes an empty string, which normally matches no row, so the result
                 // is null.
-                OleDbDataReader reader = DBHelp.GetReader(sql, new OleDbParameter("@uid", uid ?? string.Empty));
+                reader = DBHelp.GetReader(sql, new OleDbParameter("@uid", uid ?? string.Empty));
                 if (reader.Read())
                 {
                     Score sc = new Score();
                     sc.ScoreID = (int)reader["ScoreID"];
-                    sc.UID = UserServices.GetUserByuserId((string)reader["UID"]);
-                    sc.PaperID = PaperService.GetPaperById((int)reader["PaperID"]);
+                    string uidTemp = (string)reader["UID"];
+                    int paperIdTemp = (int)reader["PaperID"];
                     sc.FrontScore = (int)reader["FrontScore"];
                     sc.BackScore = (int)reader["BackScore"];
                     sc.TotleScore = (int)reader["TotleScore"];
                     sc.RightRate = (string)reader["RightRate"];
                     sc.ExamTime = (string)reader["ExamTime"];
+                    reader.Close();
+                    sc.UID = UserServices.GetUserByuserId(uidTemp);
+                    sc.PaperID = PaperService.GetPaperById(paperIdTemp);
                     return sc;
 
                 }
@@ -188,30 +200,38 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
 
         public static Score GetScoreByuidPaperid(string uid, string papername)
         {
-            // Throws NullReferenceException when no paper has that name, because GetPaperByName
-            // returns null and paper.PaperId is read without a check.
             Paper paper = PaperService.GetPaperByName(papername);
+            // No paper has that name, so there is no score for it either.
+            if (paper == null) return null;
             // PaperId is an int, so only a number is concatenated; uid stays a parameter.
             string sql = "select * from Score where UID=@uid and PaperID=" + paper.PaperId;
+            OleDbDataReader reader = null;
             try
             {
-                OleDbDataReader reader = DBHelp.GetReader(sql, new OleDbParameter("@uid", uid ?? string.Empty));
+                reader = DBHelp.GetReader(sql, new OleDbParameter("@uid", uid ?? string.Empty));
                 if (reader.Read())
                 {
                     Score sc = new Score();
                     sc.ScoreID = (int)reader["ScoreID"];
-                    sc.UID = UserServices.GetUserByuserId((string)reader["UID"]);
-                    sc.PaperID = PaperService.GetPaperById((int)reader["PaperID"]);
+                    string uidTemp = (string)reader["UID"];
+                    int paperIdTemp = (int)reader["PaperID"];
                     sc.FrontScore = (int)reader["FrontScore"];
                     sc.BackScore = (int)reader["BackScore"];
                     sc.TotleScore = (int)reader["TotleScore"];
                     sc.RightRate = (string)reader["RightRate"];
                     sc.ExamTime = (string)reader["ExamTime"];
+                    reader.Close();
+                    sc.UID = UserServices.GetUserByuserId(uidTemp);
+                    sc.PaperID = PaperService.GetPaperById(paperIdTemp);
                     return sc;
 
                 }
@@ -222,6 +242,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
 

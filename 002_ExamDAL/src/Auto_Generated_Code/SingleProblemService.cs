@@ -77,7 +77,8 @@ namespace ExamDAL.Auto_Generated_Code
         {
             IList<SingleProblem> singleProblemList = new List<SingleProblem>();
             // ToIdList turns "4, 9" into "4,9" and throws on an empty or non-numeric item. Rows
-            // must also belong to the given course.
+            // must also belong to the given course. No ids drawn gives an empty list.
+            if (values.Length == 0) return singleProblemList;
             string sql = "select * from SingleProblem where SingleProblemID in (" + DBHelp.ToIdList(values) + ") and CourseID=@id";
             using (DataSet ds = DBHelp.GetDataSet(sql, new OleDbParameter("@id", int.Parse(id))))
             {
@@ -142,11 +143,12 @@ namespace ExamDAL.Auto_Generated_Code
         public static SingleProblem GetSingleproblemById(int singId)
         {
             string safeSql = "select * from SingleProblem where SingleProblemID=" + singId;
+            OleDbDataReader reader = null;
             try
             {
                 // The reader has to be closed before the course lookup, which uses the same shared
                 // connection.
-                OleDbDataReader reader = DBHelp.GetReader(safeSql);
+                reader = DBHelp.GetReader(safeSql);
                 if (reader.Read())
                 {
                     SingleProblem singleProblem = new SingleProblem();
@@ -173,6 +175,10 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (reader != null) reader.Dispose();
             }
         }
     }

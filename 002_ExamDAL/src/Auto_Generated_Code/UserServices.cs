@@ -54,12 +54,12 @@ namespace ExamDAL.Auto_Generated_Code {
             OleDbParameter[] parameters = {
                                            new OleDbParameter("@UID",user.UID),
                                            new OleDbParameter("@DeparmentID",user.UDepartment.DepartmentID),
-                                           new OleDbParameter("@Name",user.UserName),
-                                           new OleDbParameter("@PassWord",user.UPassWord),
+                                           new OleDbParameter("@Name",user.UserName ?? string.Empty),
+                                           new OleDbParameter("@PassWord",user.UPassWord ?? string.Empty),
                                            new OleDbParameter("@Sex",user.USex),
-                                           new OleDbParameter("@Address",user.UAddress),
-                                           new OleDbParameter("@Phone",user.UPhone),
-                                           new OleDbParameter("@Mail",user.UEmail),
+                                           new OleDbParameter("@Address",user.UAddress ?? string.Empty),
+                                           new OleDbParameter("@Phone",user.UPhone ?? string.Empty),
+                                           new OleDbParameter("@Mail",user.UEmail ?? string.Empty),
                                            new OleDbParameter("@Role",user.URole.RoleID),
                                           };
 
@@ -72,26 +72,28 @@ namespace ExamDAL.Auto_Generated_Code {
         public static User GetUserById(int userId)
         {
             string sql = "select * from [User] where ID=" + userId;
+            OleDbDataReader dr = null;
             try
             {
-                OleDbDataReader dr = DBHelp.GetReader(sql);
+                dr = DBHelp.GetReader(sql);
 
                 if (dr.Read())
                 {
                     User te = new User();
                     te.ID = (int)dr["ID"];
                     te.UID =(string)dr["UID"];
-                    te.UDepartment = DepartmentService.GetDepartmentById((int)dr["DeparmentID"]);
+                    int didTemp = (int)dr["DeparmentID"];
                     te.UserName = (string)dr["Name"];
                     te.UPassWord = (string)dr["PassWord"];
                     te.USex = (bool)dr["Sex"];
                     te.UAddress = (string)dr["Address"];
                     te.UPhone = (string)dr["Phone"];
                     te.UEmail = (string)dr["Email"];
-
-                    te.URole = RoleServices.GetRoleById((int)dr["Role"]);
+                    int rid = (int)dr["Role"];
                     //一定要先将dr关闭掉才能用其他OleDbDataReader去查询
                     dr.Close();
+                    te.UDepartment = DepartmentService.GetDepartmentById(didTemp);
+                    te.URole = RoleServices.GetRoleById(rid);
 
                     return te;
                 }
@@ -105,6 +107,10 @@ namespace ExamDAL.Auto_Generated_Code {
             {
                 System.Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
 
         }
@@ -114,26 +120,28 @@ namespace ExamDAL.Auto_Generated_Code {
         public static User GetUserByuserId(string userId)
         {
             string sql = "select * from [User] where UID=@userId";
+            OleDbDataReader dr = null;
             try
             {
-                OleDbDataReader dr = DBHelp.GetReader(sql, new OleDbParameter("@userId", userId ?? string.Empty));
+                dr = DBHelp.GetReader(sql, new OleDbParameter("@userId", userId ?? string.Empty));
 
                 if (dr.Read())
                 {
                     User te = new User();
                     te.ID = (int)dr["ID"];
                     te.UID =(string)dr["UID"];
-                    te.UDepartment = DepartmentService.GetDepartmentById((int)dr["DeparmentID"]);
+                    int didTemp = (int)dr["DeparmentID"];
                     te.UserName = (string)dr["Name"];
                     te.UPassWord = (string)dr["PassWord"];
                     te.USex = (bool)dr["Sex"];
                     te.UAddress = (string)dr["Address"];
                     te.UPhone = (string)dr["Phone"];
                     te.UEmail = (string)dr["Email"];
-
-                    te.URole = RoleServices.GetRoleById((int)dr["Role"]);
+                    int rid = (int)dr["Role"];
                     //一定要先将dr关闭掉才能用其他OleDbDataReader去查询
                     dr.Close();
+                    te.UDepartment = DepartmentService.GetDepartmentById(didTemp);
+                    te.URole = RoleServices.GetRoleById(rid);
 
                     return te;
                 }
@@ -147,6 +155,10 @@ namespace ExamDAL.Auto_Generated_Code {
             {
                 System.Console.WriteLine(e.Message);
                 throw e;
+            }
+            finally
+            {
+                if (dr != null) dr.Dispose();
             }
 
         }
