@@ -45,7 +45,7 @@ namespace ExamBLL.Auto_Generated_Code
 
         public static void DeleteCourseById(int CID)
         {
-            CourseService.DeleteBookById(CID);
+            CourseService.DeleteCourseById(CID);
         }
     }
 }

@@ -35,11 +35,11 @@ namespace ExamDAL.Auto_Generated_Code
                     Course course = new Course();
 
                     course.CID = (int)dr["CourseID"];
-                    int diDTemp = (int)dr["DepartmentID"];
+                    int didTemp = (int)dr["DepartmentID"];
                     course.CName = (string)dr["CourseName"];
                     dr.Close();
                    
-                    course.DepartmentID = DepartmentService.GetDepartmentById(diDTemp);
+                    course.DepartmentID = DepartmentService.GetDepartmentById(didTemp);
                     
                     return course;
                 }
@@ -84,7 +84,7 @@ namespace ExamDAL.Auto_Generated_Code
 
         private static IList<Course> GetCoursesBySql(string safeSql)
         {
-            IList<Course> cid = new List<Course>();
+            IList<Course> courseList = new List<Course>();
 
             using (DataSet ds = DBHelp.GetDataSet(safeSql))
             {
@@ -96,11 +96,11 @@ namespace ExamDAL.Auto_Generated_Code
                     course.CID = (int)dr["CourseID"];
                     course.CName = (string)dr["CourseName"];
                     course.DepartmentID = DepartmentService.GetDepartmentById((int)dr["DepartmentID"]);
-                    cid.Add(course);
+                    courseList.Add(course);
 
                 }
 
-                return cid;
+                return courseList;
             }
 
         } 
@@ -119,10 +119,10 @@ namespace ExamDAL.Auto_Generated_Code
 
                     course.CID = (int)dr["CourseID"];
                     course.CName = str;
-                    int diDTemp = (int)dr["DepartmentID"];
+                    int didTemp = (int)dr["DepartmentID"];
                     dr.Close();
 
-                    course.DepartmentID = DepartmentService.GetDepartmentById(diDTemp);
+                    course.DepartmentID = DepartmentService.GetDepartmentById(didTemp);
 
                     return course;
                 }
@@ -172,7 +172,7 @@ namespace ExamDAL.Auto_Generated_Code
         /// 根据课程ID删除课程信息
         /// </summary>
         /// <param name="id">课程ID</param>
-        public static void DeleteBookById(int id)
+        public static void DeleteCourseById(int id)
         {
             string sql = "Delete from Course where CourseID="+id;
             try

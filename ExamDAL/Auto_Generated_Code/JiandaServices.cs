@@ -90,27 +90,27 @@ namespace ExamDAL.Auto_Generated_Code
         }
 
         //根据查询到的IDString、课程获取考试题目列表（简答题）
-        public static IList<Jianda> GetJudgeProblemByOleDb(string values, string id)
+        public static IList<Jianda> GetJiandaProblemByOleDb(string values, string id)
         {
-            IList<Jianda> judgeProblemList = new List<Jianda>();
+            IList<Jianda> jiandaList = new List<Jianda>();
             // Every item in values must parse as an int, or ToIdList throws. Rows outside the
             // course are left out. No ids drawn gives an empty list.
-            if (values.Length == 0) return judgeProblemList;
+            if (values.Length == 0) return jiandaList;
             string sql = "select * from Jianda where JiandaID in (" + DBHelp.ToIdList(values) + ") and CourseID=@id";
             using (DataSet ds = DBHelp.GetDataSet(sql, new OleDbParameter("@id", int.Parse(id))))
             {
 
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    Jianda judgeProblem = new Jianda();
-                    judgeProblem.JiandaID = (int)row["JiandaID"];
+                    Jianda jianda = new Jianda();
+                    jianda.JiandaID = (int)row["JiandaID"];
                     // One course lookup per returned row.
-                    judgeProblem.JCourse = CourseService.GetCourseById((int)row["CourseID"]);
-                    judgeProblem.JTitle = (string)row["Title"];
-                    judgeProblem.Janswer = (string)row["Answer"];
-                    judgeProblemList.Add(judgeProblem);
+                    jianda.JCourse = CourseService.GetCourseById((int)row["CourseID"]);
+                    jianda.JTitle = (string)row["Title"];
+                    jianda.Janswer = (string)row["Answer"];
+                    jiandaList.Add(jianda);
                 }
-                return judgeProblemList;
+                return jiandaList;
             }
         }
 

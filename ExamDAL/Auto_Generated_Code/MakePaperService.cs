@@ -26,12 +26,12 @@ namespace ExamDAL.Auto_Generated_Code
 
             System.Data.DataTable dt = SingleProblemService.GetAllSingleProblemId(courseID);
 
-            int id1 = dt.Rows.Count;
+            int idCount = dt.Rows.Count;
 
-            for (int i = 0; ht.Count < num && ht.Count < id1; i++)
+            for (int i = 0; ht.Count < num && ht.Count < idCount; i++)
             {
 
-                int rndNum = ra.Next(0, id1);
+                int rndNum = ra.Next(0, idCount);
 
                 if (!ht.ContainsValue(rndNum))
                 {
@@ -54,7 +54,7 @@ namespace ExamDAL.Auto_Generated_Code
         
         }
 
-        public static IList<MultiProblem> GetMultiProblesByRang(string sNum, string courseID)
+        public static IList<MultiProblem> GetMultiProblesByRang(string mNum, string courseID)
         {
             string values = string.Empty;
 
@@ -62,16 +62,16 @@ namespace ExamDAL.Auto_Generated_Code
 
             Hashtable ht = new Hashtable();
 
-            int num = Int16.Parse(sNum.ToString());
+            int num = Int16.Parse(mNum.ToString());
 
             System.Data.DataTable dt = MultiProblemServices.GetAllMultiProblemId(courseID);
 
-            int id1 = dt.Rows.Count;
+            int idCount = dt.Rows.Count;
 
-            for (int i = 0; ht.Count < num && ht.Count < id1; i++)
+            for (int i = 0; ht.Count < num && ht.Count < idCount; i++)
             {
 
-                int rndNum = ra.Next(0, id1);
+                int rndNum = ra.Next(0, idCount);
 
                 if (!ht.ContainsValue(rndNum))
                 {
@@ -93,7 +93,7 @@ namespace ExamDAL.Auto_Generated_Code
 
         }
 
-        public static IList<JudgeProblem> GetJudgeProblesByRang(string sNum, string courseID)
+        public static IList<JudgeProblem> GetJudgeProblesByRang(string jNum, string courseID)
         {
             string values = string.Empty;
 
@@ -101,16 +101,16 @@ namespace ExamDAL.Auto_Generated_Code
 
             Hashtable ht = new Hashtable();
 
-            int num = Int16.Parse(sNum.ToString());
+            int num = Int16.Parse(jNum.ToString());
 
             System.Data.DataTable dt = JudgeProblemServices.GetAllJudgeProblemId(courseID);
 
-            int id1 = dt.Rows.Count;
+            int idCount = dt.Rows.Count;
 
-            for (int i = 0; ht.Count < num && ht.Count < id1; i++)
+            for (int i = 0; ht.Count < num && ht.Count < idCount; i++)
             {
 
-                int rndNum = ra.Next(0, id1);
+                int rndNum = ra.Next(0, idCount);
 
                 if (!ht.ContainsValue(rndNum))
                 {
@@ -132,7 +132,7 @@ namespace ExamDAL.Auto_Generated_Code
 
         }
 
-        public static IList<FillBlankProblem> GetFillBlankProblesByRang(string sNum, string courseID)
+        public static IList<FillBlankProblem> GetFillBlankProblesByRang(string fNum, string courseID)
         {
             string values = string.Empty;
 
@@ -140,16 +140,16 @@ namespace ExamDAL.Auto_Generated_Code
 
             Hashtable ht = new Hashtable();
 
-            int num = Int16.Parse(sNum.ToString());
+            int num = Int16.Parse(fNum.ToString());
 
             System.Data.DataTable dt = FillBlankProblemServices.GetAllFillBlankProblemId(courseID);
 
-            int id1 = dt.Rows.Count;
+            int idCount = dt.Rows.Count;
 
-            for (int i = 0; ht.Count < num && ht.Count < id1; i++)
+            for (int i = 0; ht.Count < num && ht.Count < idCount; i++)
             {
 
-                int rndNum = ra.Next(0, id1);
+                int rndNum = ra.Next(0, idCount);
 
                 if (!ht.ContainsValue(rndNum))
                 {
@@ -171,7 +171,7 @@ namespace ExamDAL.Auto_Generated_Code
 
         }
 
-        public static IList<Jianda> GetJiandaProblesByRang(string sNum, string courseID)
+        public static IList<Jianda> GetJiandaProblesByRang(string dNum, string courseID)
         {
             string values = string.Empty;
 
@@ -179,16 +179,16 @@ namespace ExamDAL.Auto_Generated_Code
 
             Hashtable ht = new Hashtable();
 
-            int num = Int16.Parse(sNum.ToString());
+            int num = Int16.Parse(dNum.ToString());
 
             System.Data.DataTable dt = JiandaServices.GetAllJiandaProblemId(courseID);
 
-            int id1 = dt.Rows.Count;
+            int idCount = dt.Rows.Count;
 
-            for (int i = 0; ht.Count < num && ht.Count < id1; i++)
+            for (int i = 0; ht.Count < num && ht.Count < idCount; i++)
             {
 
-                int rndNum = ra.Next(0, id1);
+                int rndNum = ra.Next(0, idCount);
 
                 if (!ht.ContainsValue(rndNum))
                 {
@@ -206,7 +206,7 @@ namespace ExamDAL.Auto_Generated_Code
                 values = values.Substring(0, values.Length - 1);
             }
 
-            return JiandaServices.GetJudgeProblemByOleDb(values, courseID);
+            return JiandaServices.GetJiandaProblemByOleDb(values, courseID);
 
         }
 

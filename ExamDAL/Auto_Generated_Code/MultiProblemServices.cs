@@ -94,9 +94,9 @@ namespace ExamDAL.Auto_Generated_Code
         }
         public static IList<MultiProblem> GetMultiProblemByOleDb(string values, string id)
         {
-            IList<MultiProblem> mulid = new List<MultiProblem>();
+            IList<MultiProblem> multiProblemList = new List<MultiProblem>();
             // No ids drawn gives an empty list, since "in ()" is rejected by the database.
-            if (values.Length == 0) return mulid;
+            if (values.Length == 0) return multiProblemList;
             string sql = "select * from MultiProblem where MultiProblemID in (" + values + ") and CourseID="+int.Parse(id);
             
             using (DataSet ds = DBHelp.GetDataSet(sql))
@@ -113,9 +113,9 @@ namespace ExamDAL.Auto_Generated_Code
                     mul.ManswerC = (string)dr["AnswerC"];
                     mul.ManswerD = (string)dr["AnswerD"];
                     mul.Manswer = (string)dr["Answer"];
-                    mulid.Add(mul);
+                    multiProblemList.Add(mul);
                 }
-                return mulid; 
+                return multiProblemList; 
             }
         }
 

@@ -57,7 +57,7 @@ namespace ExamDAL.Auto_Generated_Code
         public static IList<Role> GetRoleBySql(string safeSql)
         {
 
-            IList<Role> rid = new List<Role>();
+            IList<Role> roleList = new List<Role>();
 
             using (DataSet ds = DBHelp.GetDataSet(safeSql))
             {
@@ -67,11 +67,11 @@ namespace ExamDAL.Auto_Generated_Code
                     Role role = new Role();
                     role.RoleID = (int)dr["RoleID"];
                     role.RoleName = (string)dr["RoleName"];
-                    rid.Add(role);
+                    roleList.Add(role);
             
                 }
 
-                 return rid;
+                 return roleList;
             }
 
         }

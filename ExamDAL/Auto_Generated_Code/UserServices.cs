@@ -18,21 +18,21 @@ namespace ExamDAL.Auto_Generated_Code {
             {
                 if (dr.Read())
                 {
-                    User te = new User();
-                    te.ID = (int)dr["ID"];
-                    te.UID =(string)dr["UID"];
+                    User user = new User();
+                    user.ID = (int)dr["ID"];
+                    user.UID =(string)dr["UID"];
                     int didTemp=(int)dr["DeparmentID"];
-                    te.UserName = (string)dr["Name"];
-                    te.UPassWord = (string)dr["PassWord"];
-                    te.USex = (bool)dr["Sex"];
-                    te.UAddress = (string)dr["Address"];
-                    te.UPhone = (string)dr["Phone"];
-                    te.UEmail = (string)dr["Email"];
+                    user.UserName = (string)dr["Name"];
+                    user.UPassWord = (string)dr["PassWord"];
+                    user.USex = (bool)dr["Sex"];
+                    user.UAddress = (string)dr["Address"];
+                    user.UPhone = (string)dr["Phone"];
+                    user.UEmail = (string)dr["Email"];
                     int  rid = (int)dr["Role"];
                     dr.Close();
-                    te.UDepartment = DepartmentService.GetDepartmentById(didTemp);
-                    te.URole = RoleServices.GetRoleById(rid);
-                    return te;
+                    user.UDepartment = DepartmentService.GetDepartmentById(didTemp);
+                    user.URole = RoleServices.GetRoleById(rid);
+                    return user;
                 }
                 else
                 {
@@ -79,23 +79,23 @@ namespace ExamDAL.Auto_Generated_Code {
 
                 if (dr.Read())
                 {
-                    User te = new User();
-                    te.ID = (int)dr["ID"];
-                    te.UID =(string)dr["UID"];
+                    User user = new User();
+                    user.ID = (int)dr["ID"];
+                    user.UID =(string)dr["UID"];
                     int didTemp = (int)dr["DeparmentID"];
-                    te.UserName = (string)dr["Name"];
-                    te.UPassWord = (string)dr["PassWord"];
-                    te.USex = (bool)dr["Sex"];
-                    te.UAddress = (string)dr["Address"];
-                    te.UPhone = (string)dr["Phone"];
-                    te.UEmail = (string)dr["Email"];
+                    user.UserName = (string)dr["Name"];
+                    user.UPassWord = (string)dr["PassWord"];
+                    user.USex = (bool)dr["Sex"];
+                    user.UAddress = (string)dr["Address"];
+                    user.UPhone = (string)dr["Phone"];
+                    user.UEmail = (string)dr["Email"];
                     int rid = (int)dr["Role"];
                     //一定要先将dr关闭掉才能用其他OleDbDataReader去查询
                     dr.Close();
-                    te.UDepartment = DepartmentService.GetDepartmentById(didTemp);
-                    te.URole = RoleServices.GetRoleById(rid);
+                    user.UDepartment = DepartmentService.GetDepartmentById(didTemp);
+                    user.URole = RoleServices.GetRoleById(rid);
 
-                    return te;
+                    return user;
                 }
                 else
                 {
@@ -127,23 +127,23 @@ namespace ExamDAL.Auto_Generated_Code {
 
                 if (dr.Read())
                 {
-                    User te = new User();
-                    te.ID = (int)dr["ID"];
-                    te.UID =(string)dr["UID"];
+                    User user = new User();
+                    user.ID = (int)dr["ID"];
+                    user.UID =(string)dr["UID"];
                     int didTemp = (int)dr["DeparmentID"];
-                    te.UserName = (string)dr["Name"];
-                    te.UPassWord = (string)dr["PassWord"];
-                    te.USex = (bool)dr["Sex"];
-                    te.UAddress = (string)dr["Address"];
-                    te.UPhone = (string)dr["Phone"];
-                    te.UEmail = (string)dr["Email"];
+                    user.UserName = (string)dr["Name"];
+                    user.UPassWord = (string)dr["PassWord"];
+                    user.USex = (bool)dr["Sex"];
+                    user.UAddress = (string)dr["Address"];
+                    user.UPhone = (string)dr["Phone"];
+                    user.UEmail = (string)dr["Email"];
                     int rid = (int)dr["Role"];
                     //一定要先将dr关闭掉才能用其他OleDbDataReader去查询
                     dr.Close();
-                    te.UDepartment = DepartmentService.GetDepartmentById(didTemp);
-                    te.URole = RoleServices.GetRoleById(rid);
+                    user.UDepartment = DepartmentService.GetDepartmentById(didTemp);
+                    user.URole = RoleServices.GetRoleById(rid);
 
-                    return te;
+                    return user;
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace ExamDAL.Auto_Generated_Code {
 
         private static IList<User> GetUserBySql(string safeSql)
         {
-            IList<User> tid = new List<User>();
+            IList<User> userList = new List<User>();
 
             try
             {
@@ -179,20 +179,20 @@ namespace ExamDAL.Auto_Generated_Code {
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    User te = new User();
-                    te.ID = (int)dr["ID"];
-                    te.UID =(string)dr["UID"];
-                    te.UDepartment = DepartmentService.GetDepartmentById((int)dr["DeparmentID"]);
-                    te.UserName = (string)dr["Name"];
-                    te.UPassWord = (string)dr["PassWord"];
-                    te.USex = (bool)dr["Sex"];
-                    te.UAddress = (string)dr["Address"];
-                    te.UPhone = (string)dr["Phone"];
-                    te.UEmail = (string)dr["Email"];
-                    te.URole = RoleServices.GetRoleById((int)dr["Role"]);
-                    tid.Add(te);
+                    User user = new User();
+                    user.ID = (int)dr["ID"];
+                    user.UID =(string)dr["UID"];
+                    user.UDepartment = DepartmentService.GetDepartmentById((int)dr["DeparmentID"]);
+                    user.UserName = (string)dr["Name"];
+                    user.UPassWord = (string)dr["PassWord"];
+                    user.USex = (bool)dr["Sex"];
+                    user.UAddress = (string)dr["Address"];
+                    user.UPhone = (string)dr["Phone"];
+                    user.UEmail = (string)dr["Email"];
+                    user.URole = RoleServices.GetRoleById((int)dr["Role"]);
+                    userList.Add(user);
                 }
-                return tid;
+                return userList;
             }
             catch (Exception e)
             {
