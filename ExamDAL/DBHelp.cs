@@ -54,8 +54,7 @@ namespace ExamDAL
         public static int ExecuteCommand(string safeSql)  //执行语句并返回执行结果int
         {
             OleDbCommand com = new OleDbCommand(safeSql, Connection);
-            int count = com.ExecuteNonQuery();
-            return count;
+            return com.ExecuteNonQuery();
         }
         //执行带参数的sql语句
         public static int ExecuteCommand(string sql, params OleDbParameter[] values)  //执行语句并返回执行结果int
@@ -70,16 +69,14 @@ namespace ExamDAL
         {
             OleDbCommand com = new OleDbCommand(safeSql, Connection);
             // The caller owns the reader and must close it. The connection itself stays open.
-            OleDbDataReader reader = com.ExecuteReader();
-            return reader;
+            return com.ExecuteReader();
         }
         //执行带参数的sql语句到Reader
         public static OleDbDataReader GetReader(string sql, params OleDbParameter[] values)
         {
             OleDbCommand com = new OleDbCommand(sql, Connection);
             com.Parameters.AddRange(values);
-            OleDbDataReader reader = com.ExecuteReader();
-            return (reader);
+            return com.ExecuteReader();
         }
         public static DataSet GetDataSet(string safesql)   //执行sql语句并返回DataSet
         {

@@ -32,8 +32,7 @@ namespace ExamBLL.Auto_Generated_Code
 
         public static Course GetCourseByString(string str)
         {
-            Course course = CourseService.GetCourseByString(str);
-            return course;
+            return CourseService.GetCourseByString(str);
         }
 
         public static void ModifyCourse(int CID, string CName)

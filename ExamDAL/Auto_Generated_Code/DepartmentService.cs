@@ -22,8 +22,7 @@ namespace ExamDAL.Auto_Generated_Code
         {
             // Returns the raw rows in Tables[0].
             string safeSql = "select * from Department";
-            DataSet ds = DBHelp.GetDataSet(safeSql);
-            return ds;
+            return DBHelp.GetDataSet(safeSql);
         }
 
         #region 单个大部门信息的方法

@@ -75,7 +75,7 @@ namespace ExamDAL.Auto_Generated_Code
             try
             {
                 // The ID is an int, so the text put into the statement is always a plain number.
-                string safeSql = "Delete from FillBlankProblem where FillBlankProblemID=" + fillProid + "";
+                string safeSql = "Delete from FillBlankProblem where FillBlankProblemID=" + fillProid;
                 // A missing ID deletes zero rows and still returns true.
                 DBHelp.ExecuteCommand(safeSql);
                 return true;

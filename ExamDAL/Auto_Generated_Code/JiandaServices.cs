@@ -69,7 +69,7 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 // The int ID always gives plain numeric SQL text; a missing ID deletes nothing and
                 // still returns true.
-                string safeSql = "Delete from Jianda where JiandaID=" + jdProid + "";
+                string safeSql = "Delete from Jianda where JiandaID=" + jdProid;
                 DBHelp.ExecuteCommand(safeSql);
                 return true;
             }

@@ -49,7 +49,7 @@ namespace ExamDAL.Auto_Generated_Code
                              + judPro.JudgeProblemID;
                 // A null title is stored as an empty string rather than DBNull.
                 OleDbParameter[] parameters ={
-                                         new OleDbParameter("@title",(object)judPro.JTitle ?? string.Empty)
+                                         new OleDbParameter("@title",judPro.JTitle ?? string.Empty)
                                      };
                 DBHelp.ExecuteCommand(sql, parameters);
                 return true;

@@ -69,7 +69,7 @@ namespace ExamDAL.Auto_Generated_Code
 
         public static DataTable GetAllMultiProblemId(string id)
         {
-            string sql = "select MultiProblemID from MultiProblem where CourseID=" + int.Parse(id).ToString();
+            string sql = "select MultiProblemID from MultiProblem where CourseID=" + int.Parse(id);
             DataSet ds = DBHelp.GetDataSet(sql);
             return ds.Tables[0];
         }

@@ -58,8 +58,7 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 safeSql = "SELECT Jianda.Title, Jianda.Answer, PaperDetail.Mark, PaperDetail.PaperID, PaperDetail.Type FROM Jianda INNER JOIN PaperDetail ON Jianda.JiandaID = PaperDetail.TitleID WHERE (((PaperDetail.PaperID)=" + id + ") AND ((PaperDetail.Type)='" + type + "'))";
             }
-            DataSet ds = DBHelp.GetDataSet(safeSql);
-            return ds;
+            return DBHelp.GetDataSet(safeSql);
         }
 
         /// <summary>

@@ -27,8 +27,8 @@ namespace ExamDAL.Auto_Generated_Code
                                          new OleDbParameter("@FrontScore",score.FrontScore),
                                          new OleDbParameter("@BackScore",score.BackScore),
                                          new OleDbParameter("@TotleScore",score.TotleScore),
-                                         new OleDbParameter("@RightRate",(object)score.RightRate ?? string.Empty),
-                                         new OleDbParameter("@ExamTime",(object)score.ExamTime ?? string.Empty)
+                                         new OleDbParameter("@RightRate",score.RightRate ?? string.Empty),
+                                         new OleDbParameter("@ExamTime",score.ExamTime ?? string.Empty)
                                          };
             return DBHelp.ExecuteCommand(sql, parameters);
 

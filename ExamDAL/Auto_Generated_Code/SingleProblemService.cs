@@ -118,7 +118,7 @@ namespace ExamDAL.Auto_Generated_Code
             {
                 // The int ID gives plain numeric SQL text. A missing ID deletes nothing and still
                 // returns true.
-                string safeSql = "Delete from SingleProblem where SingleProblemID=" + singProid + "";
+                string safeSql = "Delete from SingleProblem where SingleProblemID=" + singProid;
                 DBHelp.ExecuteCommand(safeSql);
                 return true;
             }
