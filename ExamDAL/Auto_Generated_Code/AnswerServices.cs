@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using ExamModel.Auto_Generated_Code;
 using System.Data.OleDb;
 namespace ExamDAL.Auto_Generated_Code

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.SqlClient;
 using System.Data.OleDb;
 using ExamModel.Auto_Generated_Code;
 namespace ExamDAL.Auto_Generated_Code
