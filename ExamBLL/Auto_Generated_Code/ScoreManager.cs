@@ -48,7 +48,7 @@ namespace ExamBLL.Auto_Generated_Code
 
         public static Score GetScoreByUidPapername(string uid, string papername)
         {
-            return ScoreService.GetScoreByuidPaperid(uid, papername);
+            return ScoreService.GetScoreByUidPapername(uid, papername);
         }
         #endregion
     }

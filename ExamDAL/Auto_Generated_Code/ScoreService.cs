@@ -207,7 +207,7 @@ namespace ExamDAL.Auto_Generated_Code
             }
         }
 
-        public static Score GetScoreByuidPaperid(string uid, string papername)
+        public static Score GetScoreByUidPapername(string uid, string papername)
         {
             Paper paper = PaperService.GetPaperByName(papername);
             // No paper has that name, so there is no score for it either.
